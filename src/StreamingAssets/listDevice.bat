@@ -1,0 +1,1 @@
+pnputil /enum-devices /connected > "%~dp0device.txt"
