@@ -26,7 +26,7 @@ public static class Program
         Console.WriteLine("Sites:\n" + lista.text + "\nConfirmation shown: " + pnl.GuiManager.PanelConferma.activeSelf);
     }
 
-    // The scene's objects, with the references that the editor sets.
+    // The scene's objects, wired as in the editor.
     public static void Scene()
     {
         var gm = New<GameManager>("AppManager");

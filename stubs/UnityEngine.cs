@@ -84,7 +84,7 @@ namespace UnityEngine
         public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
         public static string persistentDataPath => Directory.GetCurrentDirectory();
 
-        // The UI culture's language: "Chinese (Simplified)" gives ChineseSimplified.
+        // By the UI culture's language: "Chinese (Simplified)" is ChineseSimplified.
         public static SystemLanguage systemLanguage =>
             Enum.TryParse(CultureInfo.CurrentUICulture.Parent.EnglishName.Replace(" (", "").Replace(")", ""), out SystemLanguage l) ? l : SystemLanguage.Unknown;
     }

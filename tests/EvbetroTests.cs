@@ -54,8 +54,8 @@ public class EvbetroTests
     public void LaterStartKeepsDataReadsPreferenceAndFillsDives()
     {
         string cartella = Avvia("it-IT");
-        Sql("UPDATE config SET ID_Lingua = @p0; INSERT INTO device (Nome) VALUES (@p1); INSERT INTO freedive (ID_Sito) VALUES (@p2);"
-            + "INSERT INTO siti (nome_sito, latitudine, longitudine) VALUES (@p3, @p4, @p5)", 3, "Computer", 1, "Relitto", "44,1", "8,2");
+        Sql("UPDATE config SET ID_Lingua = @p0; INSERT INTO device (Nome) VALUES (@p1); INSERT INTO freedive (ID, ID_Sito) VALUES (@p2, @p3);"
+            + "INSERT INTO siti (nome_sito, latitudine, longitudine) VALUES (@p4, @p5, @p6)", 3, "Computer", 2, 1, "Relitto", "44,1", "8,2");
         Avvia("de-DE", cartella);
         Assert.Equal("French", LocalizationManager.CurrentLanguage);
         Assert.Equal("Relitto: 44,1 8,2", Lista);
