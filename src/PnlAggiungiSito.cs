@@ -45,7 +45,7 @@ namespace Evbetro
             int ID = Convert.ToInt32(GameObject.Find("PanelListaSiti/SelectedID").GetComponent<UnityEngine.UI.Text>().text);
             if (ID != 0)
             {
-                sito = new Sito(Convert.ToInt32(ID), Globals.Db);
+                sito = new Sito(ID, Globals.Db);
             }
             sito.msnome_sito = nomesito;
             sito.mslatitudine = latitudine;
